@@ -20,13 +20,13 @@ public static class Program
 		Detection car = chase.playerCar.GetComponent<Detection>();
 		for (int i = 0; i < 2; i++)
 			Engine.Send(car, "OnTriggerEnter", Make<Collider>("coin"));
-		Console.WriteLine("Score shown: " + Load<UIScript>(-1).scoreText.text);
+		Console.WriteLine("Score: " + Load<UIScript>(-1).scoreText.text);
 		Engine.Send(car, "OnTriggerEnter", Make<Collider>("crash"));
 		Engine.Frame();
 		Load<MainMenuScript>(0).ButtonExit();
 	}
 
-	// Loads a scene (-1: the loaded one stays), runs frames and finds a script.
+	// Loads a scene (-1: none), runs frames and finds a script.
 	public static T Load<T>(int scene, int frames = 1) where T : UnityEngine.Object
 	{
 		if (scene >= 0)

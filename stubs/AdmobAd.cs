@@ -1,4 +1,4 @@
-// Stand-in for the ad plugin: it reaches no network; it prints what it would show.
+// Stand-in for the ad plugin: no network; it prints what it would show.
 using System;
 
 public class AdmobAd

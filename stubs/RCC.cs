@@ -1,4 +1,4 @@
-// Stand-ins for the car asset's controller and camera manager, with the members the camera uses.
+// Stand-ins for the car asset's controller and camera manager: the members the camera uses.
 using UnityEngine;
 
 public class RCCCarControllerV2 : MonoBehaviour { }

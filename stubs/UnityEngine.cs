@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the members that the scripts call and a player loop (Engine).
+// Stand-in for the Unity engine: the members the scripts call, and a player loop (Engine).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +29,7 @@ namespace UnityEngine
 
 		public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); Engine.objects.Add(this); }
 		public void SetActive(bool value) { activeSelf = value; }
-		public T GetComponent<T>() where T : class { return components.OfType<T>().FirstOrDefault(); }
+		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
 
 		public T AddComponent<T>() where T : Component, new() { T c = new T { gameObject = this }; components.Add(c); return c; }
 		public static GameObject FindWithTag(string tag) { return Engine.objects.FirstOrDefault(g => g.activeSelf && g.tag == tag); }
@@ -40,7 +40,7 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
-		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
+		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 	}
 
 	public class MonoBehaviour : Component { internal int stage; }

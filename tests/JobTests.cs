@@ -10,6 +10,8 @@ public class JobTests
 
 	public JobTests()
 	{
+		Engine.objects.Clear();
+		SoundManagerGame.instance = null;
 		PlayerPrefs.SetInt("CarSelected", 0);
 		Console.SetOut(output);
 	}
