@@ -26,7 +26,7 @@ public static class Program
 		Load<MainMenuScript>(0).ButtonExit();
 	}
 
-	// Loads a scene (-1: none), runs frames and finds a script.
+	// Loads a scene (unless -1), runs frames and finds a script.
 	public static T Load<T>(int scene, int frames = 1) where T : UnityEngine.Object
 	{
 		if (scene >= 0)
