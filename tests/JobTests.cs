@@ -116,7 +116,7 @@ public class JobTests
 	public void BannersShowTopInMenusAndBottomAfterARun()
 	{
 		Program.Load<AdMain>(0);
-		Program.Load<AdMain>(1);
+		Program.Load<LevelSelectionScript>(1);
 		Application.LoadLevel(4);
 		Program.Make<AdComp>();
 		Engine.Frame();
