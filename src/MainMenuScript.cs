@@ -24,8 +24,6 @@ public class MainMenuScript : MonoBehaviour
 			AdsTest.RateUs();
 			PlayerPrefs.SetInt("RateUs",0);
 		}
-		else if(PlayerPrefs.GetInt("RateUs")== 0)
-		{}
 		
 	}
 	public void ButtonPlay()

@@ -35,11 +35,6 @@ public class RCCCarCamera : MonoBehaviour
                 cars[i].SetActive(true);
                 playerCar = cars[i].transform;
             }
-            else
-			{
-
-			}
-				
         }
 
         // Without a saved match, follow any car controller in the scene; with none, the camera
