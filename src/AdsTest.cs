@@ -2,7 +2,7 @@ using UnityEngine;
 
 public static class AdsTest
 {
-	public static void InitializAds()
+	public static void InitializeAds()
 	{
 		AdmobAd.Init();
 	}

@@ -10,7 +10,7 @@ public class MainMenuScript : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
-		AdsTest.InitializAds();
+		AdsTest.InitializeAds();
 	}
 	
 	void Start () 
